@@ -1,0 +1,52 @@
+using System.Collections.Concurrent;
+using System.Diagnostics;
+
+namespace APProtect.Tests;
+
+/// <summary>The program started as the README starts it, in a folder of its own, with the stand-ins' reports read off its standard error.</summary>
+sealed class RunningProgram : IDisposable
+{
+    static readonly string Root = FindRoot(AppContext.BaseDirectory);
+    static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
+
+    readonly string folder = Directory.CreateTempSubdirectory("approtect").FullName;
+    readonly List<Process> processes = new();
+    readonly BlockingCollection<string> reports = new();
+
+    string Registry => Path.Combine(folder, "registry");
+
+    public void Start()
+    {
+        var program = Launch("mono", Path.Combine(Root, "src", "bin", "Debug", "net48", "APProtect.exe"));
+        program.ErrorDataReceived += (_, e) => { if (e.Data is "input blocked" or "input released") reports.Add(e.Data); };
+        program.BeginErrorReadLine();
+        processes.Add(program);
+    }
+
+    public void Expect(string report)
+    {
+        Assert.True(reports.TryTake(out var got, Timeout), $"no report; expected \"{report}\"");
+        Assert.Equal(report, got);
+    }
+
+    Process Launch(string file, params string[] arguments)
+    {
+        var start = new ProcessStartInfo(file, arguments) { WorkingDirectory = folder, RedirectStandardError = true };
+        start.Environment["MONO_REGISTRY_PATH"] = Registry;
+        start.Environment["LD_LIBRARY_PATH"] = Path.Combine(Root, "stubs");
+        return Process.Start(start)!;
+    }
+
+    static string FindRoot(string dir) =>
+        Directory.Exists(Path.Combine(dir, "stubs")) ? dir : FindRoot(Path.GetDirectoryName(dir.TrimEnd('/'))!);
+
+    public void Dispose()
+    {
+        foreach (var process in processes)
+        {
+            process.Kill(true);
+            process.WaitForExit();
+        }
+        Directory.Delete(folder, true);
+    }
+}

@@ -9,4 +9,48 @@ public class ProgramTests
         program.Start();
         program.Expect("input blocked");
     }
+
+    [Fact]
+    public void DonglesKeyReleasesInputWhileItIsIn()
+    {
+        using var program = new RunningProgram();
+        program.PlugInDongle();
+        program.Start();
+        program.Expect("input blocked");
+        program.KeyIn();
+        program.Expect("input released");
+        program.KeyOut();
+        program.Expect("input blocked");
+    }
+}
+
+public class DongleSearchTests
+{
+    static readonly TimeSpan Ticks = TimeSpan.FromSeconds(3);
+
+    [Fact]
+    public void PortsRegisteredUnderOtherNamesAreNeverTaken()
+    {
+        using var program = new RunningProgram();
+        program.PlugInDongle(@"\Device\Serial0");
+        program.Start();
+        program.Expect("input blocked");
+        program.KeyIn();
+        program.ExpectNoReportFor(Ticks);
+    }
+
+    [Fact]
+    public void PortWithKeyInWhenProbedIsTakenOnlyOnceKeyIsOut()
+    {
+        using var program = new RunningProgram();
+        program.KeyIn();
+        program.PlugInDongle();
+        program.Start();
+        program.Expect("input blocked");
+        program.ExpectNoReportFor(Ticks);
+        program.KeyOut();
+        Thread.Sleep(Ticks);
+        program.KeyIn();
+        program.Expect("input released");
+    }
 }

@@ -14,6 +14,18 @@ sealed class RunningProgram : IDisposable
     readonly BlockingCollection<string> reports = new();
 
     string Registry => Path.Combine(folder, "registry");
+    string Key => Path.Combine(folder, "key");
+
+    public void PlugInDongle(string valueName = @"\Device\Silabser0")
+    {
+        processes.Add(Launch(Path.Combine(Root, "stubs", "dongle"), "COM7", valueName));
+        var deadline = DateTime.Now + Timeout;
+        while (!File.Exists(Path.Combine(folder, "COM7")))
+        {
+            Assert.True(DateTime.Now < deadline, "the dongle was not plugged in");
+            Thread.Sleep(50);
+        }
+    }
 
     public void Start()
     {
@@ -23,17 +35,28 @@ sealed class RunningProgram : IDisposable
         processes.Add(program);
     }
 
+    public void KeyIn() => File.WriteAllText(Key, "");
+
+    public void KeyOut() => File.Delete(Key);
+
     public void Expect(string report)
     {
         Assert.True(reports.TryTake(out var got, Timeout), $"no report; expected \"{report}\"");
         Assert.Equal(report, got);
     }
 
+    public void ExpectNoReportFor(TimeSpan time)
+    {
+        Assert.False(reports.TryTake(out var got, time), $"unexpected \"{got}\"");
+    }
+
     Process Launch(string file, params string[] arguments)
     {
         var start = new ProcessStartInfo(file, arguments) { WorkingDirectory = folder, RedirectStandardError = true };
         start.Environment["MONO_REGISTRY_PATH"] = Registry;
+        start.Environment["DONGLE_CTS"] = Key;
         start.Environment["LD_LIBRARY_PATH"] = Path.Combine(Root, "stubs");
+        start.Environment["LD_PRELOAD"] = Path.Combine(Root, "stubs", "libmodemlines.so");
         return Process.Start(start)!;
     }
 

@@ -16,9 +16,9 @@ sealed class RunningProgram : IDisposable
     string Registry => Path.Combine(folder, "registry");
     string Key => Path.Combine(folder, "key");
 
-    public void PlugInDongle(string valueName = @"\Device\Silabser0")
+    public void PlugInDongle(params string[] valueName)
     {
-        processes.Add(Launch(Path.Combine(Root, "stubs", "dongle"), "COM7", valueName));
+        processes.Add(Launch(Path.Combine(Root, "stubs", "dongle"), ["COM7", .. valueName]));
         var deadline = DateTime.Now + Timeout;
         while (!File.Exists(Path.Combine(folder, "COM7")))
         {

@@ -197,6 +197,8 @@ namespace APProtect
             PerformLayout();
         }
 
+        private bool showingError;
+
         private void Timer1_Tick(object sender, EventArgs e)
         {
             try
@@ -258,9 +260,16 @@ namespace APProtect
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                // Any unexpected failure shows a modal box on every tick that hits it, and the
-                // input state from the previous tick is left as it was.
-                Interaction.MsgBox("Outer loop error");
+                if (sp.IsOpen)
+                    sp.Close();
+                BackColor = Color.Red;
+                BlockInput(true);
+                if (!showingError)
+                {
+                    showingError = true;
+                    Interaction.MsgBox("Outer loop error");
+                    showingError = false;
+                }
                 ProjectData.ClearProjectError();
             }
         }
@@ -273,7 +282,7 @@ namespace APProtect
         }
 
         /// <summary>
-        /// The port is a match when CTS is not held right after opening, and it is closed again
+        /// The port is a match when CTS is held right after opening, and it is closed again
         /// before returning in every case, so the caller must open it itself.
         /// </summary>
         private bool test4dongle(int i)
@@ -282,9 +291,9 @@ namespace APProtect
             {
                 sp.PortName = "COM" + i.ToString();
                 sp.Open();
-                // A false result covers both a held CTS line and a port that could not be opened,
-                // so the caller cannot tell these apart.
-                if (!sp.CtsHolding)
+                // A false result covers both a CTS line that is not held and a port that could not be
+                // opened, so the caller cannot tell these apart.
+                if (sp.CtsHolding)
                 {
                     sp.Close();
                     return true;
@@ -363,6 +372,8 @@ namespace APProtect
                         }
                     }
                 }
+
+                regPort.Close();
             }
             catch (Exception ex)
             {

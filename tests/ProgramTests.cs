@@ -22,6 +22,18 @@ public class ProgramTests
         program.KeyOut();
         program.Expect("input blocked");
     }
+
+    [Fact]
+    public void UnpluggingTheDongleBlocksInput()
+    {
+        using var program = new RunningProgram();
+        program.PlugInDongle();
+        program.KeyIn();
+        program.Start();
+        program.Expect("input released");
+        program.Unplug();
+        program.Expect("input blocked");
+    }
 }
 
 public class DongleSearchTests
@@ -40,17 +52,12 @@ public class DongleSearchTests
     }
 
     [Fact]
-    public void PortWithKeyInWhenProbedIsTakenOnlyOnceKeyIsOut()
+    public void PortWithKeyInWhenProbedIsTaken()
     {
         using var program = new RunningProgram();
         program.KeyIn();
         program.PlugInDongle();
         program.Start();
-        program.Expect("input blocked");
-        program.ExpectNoReportFor(Ticks);
-        program.KeyOut();
-        Thread.Sleep(Ticks);
-        program.KeyIn();
         program.Expect("input released");
     }
 }

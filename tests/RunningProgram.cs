@@ -12,13 +12,14 @@ sealed class RunningProgram : IDisposable
     readonly string folder = Directory.CreateTempSubdirectory("approtect").FullName;
     readonly List<Process> processes = new();
     readonly BlockingCollection<string> reports = new();
+    Process? dongle;
 
     string Registry => Path.Combine(folder, "registry");
     string Key => Path.Combine(folder, "key");
 
     public void PlugInDongle(params string[] valueName)
     {
-        processes.Add(Launch(Path.Combine(Root, "stubs", "dongle"), ["COM7", .. valueName]));
+        processes.Add(dongle = Launch(Path.Combine(Root, "stubs", "dongle"), ["COM7", .. valueName]));
         var deadline = DateTime.Now + Timeout;
         while (!File.Exists(Path.Combine(folder, "COM7")))
         {
@@ -34,6 +35,8 @@ sealed class RunningProgram : IDisposable
         program.BeginErrorReadLine();
         processes.Add(program);
     }
+
+    public void Unplug() => dongle!.Kill();
 
     public void KeyIn() => File.WriteAllText(Key, "");
 

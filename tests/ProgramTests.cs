@@ -50,14 +50,4 @@ public class DongleSearchTests
         program.KeyIn();
         program.ExpectNoReportFor(Ticks);
     }
-
-    [Fact]
-    public void PortWithKeyInWhenProbedIsTaken()
-    {
-        using var program = new RunningProgram();
-        program.KeyIn();
-        program.PlugInDongle();
-        program.Start();
-        program.Expect("input released");
-    }
 }

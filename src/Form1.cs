@@ -320,7 +320,7 @@ namespace APProtect
         private bool Find_Dongle()
         {
             // The result stays false unless a probe succeeds, and portID is only set on success.
-            bool Find_DongleRet = default;
+            bool found = false;
             int i;
             string[] names = SerialPort.GetPortNames();
             Microsoft.Win32.RegistryKey regPort;
@@ -347,7 +347,7 @@ namespace APProtect
                             if (test4dongle(i))
                             {
                                 portID = "COM" + Conversions.ToString(i);
-                                Find_DongleRet = true;
+                                found = true;
                                 break;
                             }
                             else
@@ -359,7 +359,7 @@ namespace APProtect
                                     if (test4dongle(i))
                                     {
                                         portID = "COM" + Conversions.ToString(i);
-                                        Find_DongleRet = true;
+                                        found = true;
                                         break;
                                     }
                                 }
@@ -381,7 +381,7 @@ namespace APProtect
                 ProjectData.ClearProjectError();
             }
 
-            return Find_DongleRet;
+            return found;
         }
 
         private void Form1_Load(object sender, EventArgs e)

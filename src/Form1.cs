@@ -322,18 +322,15 @@ namespace APProtect
             // The result stays false unless a probe succeeds, and portID is only set on success.
             bool found = false;
             int i;
-            string[] names = SerialPort.GetPortNames();
             Microsoft.Win32.RegistryKey regPort;
             string sComPort;
-            string val;
             string[] ports;
             try
             {
                 regPort = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM", false);
                 ports = regPort.GetValueNames();
-                foreach (var currentPort in ports)
+                foreach (var val in ports)
                 {
-                    val = currentPort;
                     // Only registry entries whose value name contains SILABSER or SLABSER are
                     // probed; other serial ports are never tried.
                     if (val.ToUpper().Contains("SILABSER") | val.ToUpper().Contains("SLABSER"))
